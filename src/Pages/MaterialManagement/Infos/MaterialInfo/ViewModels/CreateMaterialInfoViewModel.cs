@@ -39,12 +39,12 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Infos.Mat
         /// instead of failing validation.
         /// </summary>
         [Required]
-        [SelectItems(nameof(SupplierList))]
+        [SelectItems(nameof(CreateModalModel.SupplierList))]
         [Display(Name = "MaterialInfoSupplierId")]
         public Guid SupplierId { get; set; }
 
         [Required]
-        [SelectItems(nameof(ManufacturerList))]
+        [SelectItems(nameof(CreateModalModel.ManufacturerList))]
         [Display(Name = "MaterialInfoManufacturerId")]
         public Guid ManufacturerId { get; set; }
 
