@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+using Zalvotia.Ics.MaterialManagement.Enums;
+using Zalvotia.Ics.MaterialManagement.Records;
+using Zalvotia.Ics.MaterialManagement.Records.Dtos;
+
+namespace Zalvotia.Ics.MaterialManagement.Tests;
+
+public class ServiceRuleTests : IClassFixture<HostFactory>
+{
+    private readonly HostFactory _host;
+
+    public ServiceRuleTests(HostFactory host)
+    {
+        _host = host;
+    }
+
+    [Fact]
+    public async Task A_material_record_adds_its_count_an_update_the_difference_and_a_check_nothing()
+    {
+        var material = await _host.CreateMaterialAsync(10);
+        var service = _host.GetService<IMaterialRecordAppService>();
+
+        var record = await service.CreateAsync(new CreateMaterialRecordDto { MaterialId = material.Id, Count = 5, Agent = "a" });
+        Assert.Equal(15, await _host.CurrentCountAsync(material.Id));
+
+        await service.UpdateAsync(record.Id, new UpdateMaterialRecordDto { Count = 2, Agent = "a" });
+        Assert.Equal(12, await _host.CurrentCountAsync(material.Id));
+
+        var checkedTime = new DateTime(2026, 1, 2, 3, 4, 0);
+        await service.CheckAsync(record.Id, new CheckMaterialRecordDto
+        {
+            CheckedState = MaterialRecordCheckedState.Checked, CheckedTime = checkedTime, CheckedContent = "ok"
+        });
+        var stored = await service.GetAsync(record.Id);
+        Assert.Equal((MaterialRecordCheckedState.Checked, checkedTime, "ok", 2.0),
+            (stored.CheckedState, stored.CheckedTime.Value, stored.CheckedContent, stored.Count));
+        Assert.Equal(12, await _host.CurrentCountAsync(material.Id));
+    }
+
+    [Fact]
+    public async Task A_consumption_subtracts_its_count_and_an_update_the_difference()
+    {
+        var material = await _host.CreateMaterialAsync(10);
+        var service = _host.GetService<IMaterialConsumeRecordAppService>();
+
+        var record = await service.CreateAsync(new CreateMaterialConsumeRecordDto { MaterialId = material.Id, Count = 3, Agent = "a" });
+        Assert.Equal(7, await _host.CurrentCountAsync(material.Id));
+
+        await service.UpdateAsync(record.Id, new UpdateMaterialConsumeRecordDto { Count = 4, Agent = "a" });
+        Assert.Equal(6, await _host.CurrentCountAsync(material.Id));
+    }
+
+    [Fact]
+    public async Task A_stocktaking_stores_and_adds_after_less_before_and_an_update_the_difference()
+    {
+        var material = await _host.CreateMaterialAsync(10);
+        var service = _host.GetService<IMaterialInventoryDetailAppService>();
+
+        var detail = await service.CreateAsync(new CreateMaterialInventoryDetailDto
+        {
+            MaterialId = material.Id, BeforeCount = 10, AfterCount = 8, Count = 0, Agent = "a"
+        });
+        Assert.Equal(-2, detail.Count);
+        Assert.Equal(8, await _host.CurrentCountAsync(material.Id));
+
+        await service.UpdateAsync(detail.Id, new UpdateMaterialInventoryDetailDto { BeforeCount = 10, AfterCount = 11, Agent = "a" });
+        Assert.Equal(11, await _host.CurrentCountAsync(material.Id));
+    }
+
+    [Fact]
+    public async Task The_records_list_is_narrowed_by_each_filled_field_newest_first()
+    {
+        var material = await _host.CreateMaterialAsync();
+        var other = await _host.CreateMaterialAsync();
+        var service = _host.GetService<IMaterialRecordAppService>();
+        var older = await service.CreateAsync(new CreateMaterialRecordDto { MaterialId = material.Id, Count = 1, RecordTime = new DateTime(2026, 1, 1) });
+        var newer = await service.CreateAsync(new CreateMaterialRecordDto { MaterialId = material.Id, Count = 1, RecordTime = new DateTime(2026, 2, 1) });
+        await service.CreateAsync(new CreateMaterialRecordDto { MaterialId = other.Id, Count = 1 });
+        await service.CheckAsync(older.Id, new CheckMaterialRecordDto { CheckedState = MaterialRecordCheckedState.Checked, CheckedContent = "ok" });
+
+        async Task<Guid[]> ListAsync(MaterialRecordFilterDto filter) =>
+            (await service.GetListAsync(filter)).Items.Select(r => r.Id).ToArray();
+
+        Assert.Equal(new[] { newer.Id, older.Id }, await ListAsync(new MaterialRecordFilterDto { Code = material.Code }));
+        Assert.Equal(new[] { newer.Id, older.Id }, await ListAsync(new MaterialRecordFilterDto { Name = material.Name }));
+        Assert.Equal(new[] { newer.Id, older.Id }, await ListAsync(new MaterialRecordFilterDto { MaterialId = material.Id }));
+        Assert.Equal(new[] { newer.Id, older.Id }, await ListAsync(new MaterialRecordFilterDto { SupplierId = material.SupplierId }));
+        Assert.Equal(new[] { newer.Id, older.Id }, await ListAsync(new MaterialRecordFilterDto { ManufacturerId = material.ManufacturerId }));
+        Assert.Equal(new[] { older.Id }, await ListAsync(new MaterialRecordFilterDto
+        {
+            MaterialId = material.Id, CheckedState = MaterialRecordCheckedState.Checked
+        }));
+        var row = (await service.GetListAsync(new MaterialRecordFilterDto { MaterialId = material.Id })).Items[0];
+        Assert.Equal((material.Code, material.Name), (row.MaterialCode, row.MaterialName));
+    }
+}
