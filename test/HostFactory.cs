@@ -57,10 +57,12 @@ public class HostFactory : WebApplicationFactory<Program>
     public async Task<HttpResponseMessage> PostModalAsync(string url, Dictionary<string, string> fields)
     {
         var form = await Client.GetStringAsync(url);
-        foreach (Match hidden in Regex.Matches(form, "<input[^>]*name=\"([^\"]+)\"[^>]*type=\"hidden\"[^>]*value=\"([^\"]*)\""))
+        foreach (Match hidden in Regex.Matches(form, "<input[^>]*type=\"hidden\"[^>]*>"))
         {
-            fields.TryAdd(hidden.Groups[1].Value, hidden.Groups[2].Value);
+            fields.TryAdd(Attribute(hidden.Value, "name"), Attribute(hidden.Value, "value"));
         }
         return await Client.PostAsync(url.Split('?')[0], new FormUrlEncodedContent(fields));
     }
+
+    private static string Attribute(string tag, string name) => Regex.Match(tag, $" {name}=\"([^\"]*)\"").Groups[1].Value;
 }
