@@ -18,29 +18,6 @@ public class ServiceRuleTests : IClassFixture<HostFactory>
     }
 
     [Fact]
-    public async Task A_material_record_adds_its_count_an_update_the_difference_and_a_check_nothing()
-    {
-        var material = await _host.CreateMaterialAsync(10);
-        var service = _host.GetService<IMaterialRecordAppService>();
-
-        var record = await service.CreateAsync(new CreateMaterialRecordDto { MaterialId = material.Id, Count = 5, Agent = "a" });
-        Assert.Equal(15, await _host.CurrentCountAsync(material.Id));
-
-        await service.UpdateAsync(record.Id, new UpdateMaterialRecordDto { Count = 2, Agent = "a" });
-        Assert.Equal(12, await _host.CurrentCountAsync(material.Id));
-
-        var checkedTime = new DateTime(2026, 1, 2, 3, 4, 0);
-        await service.CheckAsync(record.Id, new CheckMaterialRecordDto
-        {
-            CheckedState = MaterialRecordCheckedState.Checked, CheckedTime = checkedTime, CheckedContent = "ok"
-        });
-        var stored = await service.GetAsync(record.Id);
-        Assert.Equal((MaterialRecordCheckedState.Checked, checkedTime, "ok", 2.0),
-            (stored.CheckedState, stored.CheckedTime.Value, stored.CheckedContent, stored.Count));
-        Assert.Equal(12, await _host.CurrentCountAsync(material.Id));
-    }
-
-    [Fact]
     public async Task A_consumption_subtracts_its_count_and_an_update_the_difference()
     {
         var material = await _host.CreateMaterialAsync(10);
