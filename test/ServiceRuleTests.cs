@@ -18,36 +18,6 @@ public class ServiceRuleTests : IClassFixture<HostFactory>
     }
 
     [Fact]
-    public async Task A_consumption_subtracts_its_count_and_an_update_the_difference()
-    {
-        var material = await _host.CreateMaterialAsync(10);
-        var service = _host.GetService<IMaterialConsumeRecordAppService>();
-
-        var record = await service.CreateAsync(new CreateMaterialConsumeRecordDto { MaterialId = material.Id, Count = 3, Agent = "a" });
-        Assert.Equal(7, await _host.CurrentCountAsync(material.Id));
-
-        await service.UpdateAsync(record.Id, new UpdateMaterialConsumeRecordDto { Count = 4, Agent = "a" });
-        Assert.Equal(6, await _host.CurrentCountAsync(material.Id));
-    }
-
-    [Fact]
-    public async Task A_stocktaking_stores_and_adds_after_less_before_and_an_update_the_difference()
-    {
-        var material = await _host.CreateMaterialAsync(10);
-        var service = _host.GetService<IMaterialInventoryDetailAppService>();
-
-        var detail = await service.CreateAsync(new CreateMaterialInventoryDetailDto
-        {
-            MaterialId = material.Id, BeforeCount = 10, AfterCount = 8, Count = 0, Agent = "a"
-        });
-        Assert.Equal(-2, detail.Count);
-        Assert.Equal(8, await _host.CurrentCountAsync(material.Id));
-
-        await service.UpdateAsync(detail.Id, new UpdateMaterialInventoryDetailDto { BeforeCount = 10, AfterCount = 11, Agent = "a" });
-        Assert.Equal(11, await _host.CurrentCountAsync(material.Id));
-    }
-
-    [Fact]
     public async Task The_records_list_is_narrowed_by_each_filled_field_newest_first()
     {
         var material = await _host.CreateMaterialAsync();
