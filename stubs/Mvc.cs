@@ -167,7 +167,7 @@ namespace Microsoft.AspNetCore.Builder
             });
         }
 
-        // One parameter is read from the whole body, several from the body's properties of their names.
+        // A method's parameter, where it has one, is read from the body.
         private static async Task<IResult> CallAppServiceAsync(HttpContext httpContext, string service, string method)
         {
             var serviceType = AppDomain.CurrentDomain.GetAssemblies().Where(assembly => !assembly.IsDynamic)
@@ -180,11 +180,9 @@ namespace Microsoft.AspNetCore.Builder
                 return Results.NotFound();
             }
             var parameters = methodInfo.GetParameters();
-            var body = parameters.Length == 0
-                ? default
-                : await JsonSerializer.DeserializeAsync<JsonElement>(httpContext.Request.Body, JsonOptions);
-            var arguments = parameters.Select(parameter => (parameters.Length == 1 ? body : body.GetProperty(parameter.Name))
-                .Deserialize(parameter.ParameterType, JsonOptions)).ToArray();
+            var arguments = parameters.Length == 0
+                ? []
+                : new[] { await JsonSerializer.DeserializeAsync(httpContext.Request.Body, parameters[0].ParameterType, JsonOptions) };
             var task = (Task)methodInfo.Invoke(httpContext.RequestServices.GetRequiredService(serviceType), arguments);
             await task;
             return methodInfo.ReturnType.IsGenericType

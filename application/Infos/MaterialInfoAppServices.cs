@@ -69,38 +69,41 @@ public class MaterialInfoAppService : ApplicationService, IMaterialInfoAppServic
     }
 }
 
-public class MaterialSupplierAppService : ApplicationService, IMaterialSupplierAppService
+/// <summary>
+/// Lists all stored rows of one kind; no page here edits them.
+/// </summary>
+public abstract class AllListAppService<TEntity, TEntityDto> : ApplicationService
+    where TEntity : class
 {
     private readonly MaterialManagementDbContext _dbContext;
     private readonly IObjectMapper _objectMapper;
 
-    public MaterialSupplierAppService(MaterialManagementDbContext dbContext, IObjectMapper objectMapper)
+    protected AllListAppService(MaterialManagementDbContext dbContext, IObjectMapper objectMapper)
     {
         _dbContext = dbContext;
         _objectMapper = objectMapper;
     }
 
-    public virtual async Task<ListResultDto<MaterialSupplierDto>> GetAllListAsync()
+    public virtual async Task<ListResultDto<TEntityDto>> GetAllListAsync()
     {
-        var suppliers = await _dbContext.MaterialSuppliers.ToListAsync();
-        return new ListResultDto<MaterialSupplierDto>(suppliers.Select(_objectMapper.Map<MaterialSupplier, MaterialSupplierDto>).ToList());
+        var entities = await _dbContext.Set<TEntity>().ToListAsync();
+        return new ListResultDto<TEntityDto>(entities.Select(_objectMapper.Map<TEntity, TEntityDto>).ToList());
     }
 }
 
-public class MaterialManufacturerAppService : ApplicationService, IMaterialManufacturerAppService
+public class MaterialSupplierAppService : AllListAppService<MaterialSupplier, MaterialSupplierDto>, IMaterialSupplierAppService
 {
-    private readonly MaterialManagementDbContext _dbContext;
-    private readonly IObjectMapper _objectMapper;
-
-    public MaterialManufacturerAppService(MaterialManagementDbContext dbContext, IObjectMapper objectMapper)
+    public MaterialSupplierAppService(MaterialManagementDbContext dbContext, IObjectMapper objectMapper)
+        : base(dbContext, objectMapper)
     {
-        _dbContext = dbContext;
-        _objectMapper = objectMapper;
     }
+}
 
-    public virtual async Task<ListResultDto<MaterialManufacturerDto>> GetAllListAsync()
+public class MaterialManufacturerAppService : AllListAppService<MaterialManufacturer, MaterialManufacturerDto>,
+    IMaterialManufacturerAppService
+{
+    public MaterialManufacturerAppService(MaterialManagementDbContext dbContext, IObjectMapper objectMapper)
+        : base(dbContext, objectMapper)
     {
-        var manufacturers = await _dbContext.MaterialManufacturers.ToListAsync();
-        return new ListResultDto<MaterialManufacturerDto>(manufacturers.Select(_objectMapper.Map<MaterialManufacturer, MaterialManufacturerDto>).ToList());
     }
 }
