@@ -28,10 +28,11 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.M
         {
             // The default time is truncated to the current minute with zero seconds, e.g. 14:37:52
             // becomes 14:37:00, in server local time.
+            var now = DateTime.Now;
             ViewModel = new CreateMaterialConsumeRecordViewModel
             {
                 MaterialId = materialId,
-                RecordTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0),
+                RecordTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0),
                 Agent = CurrentUser.UserName ?? CurrentUser.Name ?? ""
             };
         }

@@ -33,7 +33,8 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.M
             // Starts with BeforeCount and AfterCount both equal to the current stock and a Count
             // of 0. For example, with stock 12 the form opens as 12 → 12 with a change of 0. The
             // relation between the three values is not enforced on this page.
-            ViewModel = new CreateMaterialInventoryDetailViewModel() { MaterialId = materialId, RecordTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0), Agent = CurrentUser.UserName ?? CurrentUser.Name ?? "" ,BeforeCount = material.CurrentCount ,AfterCount = material.CurrentCount ,Count = 0};
+            var now = DateTime.Now;
+            ViewModel = new CreateMaterialInventoryDetailViewModel() { MaterialId = materialId, RecordTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0), Agent = CurrentUser.UserName ?? CurrentUser.Name ?? "" ,BeforeCount = material.CurrentCount ,AfterCount = material.CurrentCount ,Count = 0};
         }
 
         public virtual async Task<IActionResult> OnPostAsync()

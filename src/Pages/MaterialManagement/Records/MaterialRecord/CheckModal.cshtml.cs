@@ -50,7 +50,8 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.M
             {
                 // Current local time with seconds dropped, to match a minute-precision picker. For
                 // example, 14:37:52 becomes 14:37:00.
-                ViewModel.CheckedTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0);
+                var now = DateTime.Now;
+                ViewModel.CheckedTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
             }
 
         }

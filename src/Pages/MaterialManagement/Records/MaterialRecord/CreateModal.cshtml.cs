@@ -32,7 +32,8 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.M
             // minute, and the current user's name as agent. Falls back from UserName to Name to an
             // empty string, so Agent is never null here; an empty Agent then fails [Required] on
             // post.
-            ViewModel = new CreateMaterialRecordViewModel() { MaterialId = materialId, RecordTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0), Agent = CurrentUser.UserName ?? CurrentUser.Name ?? "" };
+            var now = DateTime.Now;
+            ViewModel = new CreateMaterialRecordViewModel() { MaterialId = materialId, RecordTime = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0), Agent = CurrentUser.UserName ?? CurrentUser.Name ?? "" };
         }
 
         public virtual async Task<IActionResult> OnPostAsync()
